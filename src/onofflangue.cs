@@ -1,0 +1,33 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class onofflangue : MonoBehaviour
+{
+    public Image thislangue;
+    public Image otherlangue;
+    public bool click;
+
+    public onofflangue()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void langueapply()
+    {
+        thislangue.enabled = true;
+        otherlangue.enabled = false;
+    }
+    
+    public virtual void onoffapply()
+    {
+        if (!thislangue.enabled)
+            click = !click;
+    }
+}

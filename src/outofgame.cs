@@ -1,0 +1,19 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class outofgame : MonoBehaviour
+{
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        string tagpick;
+        tagpick = ((Component) other.transform).tag;
+        if (tagpick == "addspeed" || tagpick == "couvercle" || tagpick == "jump" || tagpick == "zone push" ||
+            tagpick == "roulette")
+        {
+            Object.Destroy(((Component) other.transform).gameObject);
+        }
+    }
+}
