@@ -30,5 +30,6 @@ public class loadscene : MonoBehaviour
     
     public virtual void applyloadlevel()
     {
+        StartCoroutine(LoadALevel());
     }
 }

@@ -20,7 +20,7 @@ public class traje : MonoBehaviour
 	{
 		playergame = GameObject.FindGameObjectWithTag("player");
 		Vector2 startpos;
-		(startpos = imgtra.rectTransform.anchoredPosition).x = PlayerPrefs.GetFloat("traj");
+		startpos = imgtra.rectTransform.anchoredPosition; startpos.x = PlayerPrefs.GetFloat("traj");
 		imgtra.rectTransform.anchoredPosition = startpos;
 		replay = false;
 	}
@@ -70,7 +70,7 @@ public class traje : MonoBehaviour
 		if (i <= 0)
 		{
 			Vector2 titresize;
-			(titresize = imgtitre.rectTransform.sizeDelta).x = 0;
+			titresize = imgtitre.rectTransform.sizeDelta; titresize.x = 0;
 			imgtitre.rectTransform.sizeDelta = titresize;
 		}
 		if (i == 17)
@@ -85,7 +85,7 @@ public class traje : MonoBehaviour
 				if (j == (i - 1))
 				{
 					Vector2 titresizej;
-					(titresizej = imgtitre.rectTransform.sizeDelta).x = pos[j];
+					titresizej = imgtitre.rectTransform.sizeDelta; titresizej.x = pos[j];
 					imgtitre.rectTransform.sizeDelta = titresizej;
 				}
 			}
