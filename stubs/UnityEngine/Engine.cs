@@ -25,7 +25,8 @@ namespace UnityEngine
 		// a fresh engine, as when the game is started
 		public static void Reset()
 		{
-			objects.Clear(); destroying.Clear(); coroutines.Clear(); scenes.Clear();
+			objects.ToList().ForEach(DestroyNow);
+			destroying.Clear(); coroutines.Clear(); scenes.Clear();
 			pending = -1; level = 0; loading = null; quit = false;
 			Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
 			PlayerPrefs.DeleteAll();
