@@ -71,7 +71,7 @@ public static class Scenes
 		m.audioplay = Clip("playmusic");
 		m.audioend = Clip("endmusic");
 		Obj("soundmanager", go.transform, "sound").With(typeof(sound));
-		Obj("vibrationmanager", go.transform, "vibration").With(typeof(vibration));
+		Obj("vibrationmanager", go.transform, "vibration").AddComponent<vibration>().vibrate = true;
 	}
 
 	static shop Shop(Transform parent)
