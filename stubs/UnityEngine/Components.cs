@@ -80,7 +80,14 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		Dictionary<string, bool> bools = new Dictionary<string, bool>();
+
+		internal override Component Copy()
+		{
+			var copy = (Animator)base.Copy();
+			copy.bools = new Dictionary<string, bool>(bools);
+			return copy;
+		}
 		public void SetBool(string name, bool value) => bools[name] = value;
 		public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
 	}

@@ -38,7 +38,7 @@ namespace UnityEngine
 			go.components.Clear();
 			foreach (var c in original.components)
 			{
-				var copy = (Component)c.MemberwiseClone();
+				var copy = c.Copy();
 				copy.gameObject = go;
 				go.components.Add(copy);
 			}
@@ -121,6 +121,9 @@ namespace UnityEngine
 		public Renderer renderer => GetComponent<Renderer>();
 		public Collider collider => GetComponent<Collider>();
 		public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
+
+		// the clone's own copy, for Instantiate
+		internal virtual Component Copy() => (Component)MemberwiseClone();
 	}
 
 	public class Behaviour : Component
