@@ -82,8 +82,22 @@ namespace UnityEngine
 		{
 			var m = b.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, Type.EmptyTypes);
 			if (m == null) return;
-			var result = m.Invoke(b, null);
+			var result = Invoke(m, b, null);
 			(b as MonoBehaviour)?.Run(result);
+		}
+
+		// as Unity does, a script's exception is logged and the game goes on
+		internal static object Invoke(MethodInfo m, Behaviour b, object[] args)
+		{
+			try
+			{
+				return m.Invoke(b, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				Console.Error.WriteLine(e.InnerException);
+				return null;
+			}
 		}
 
 		public static void Frame()

@@ -102,7 +102,7 @@ namespace UnityEngine
 			{
 				var m = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
 					.FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length == args.Length);
-				if (m != null && !b.destroyed) b.Run(m.Invoke(b, args));
+				if (m != null && !b.destroyed) b.Run(Engine.Invoke(m, b, args));
 			}
 		}
 	}
