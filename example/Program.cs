@@ -71,8 +71,8 @@ public static class Host
 			var collider = (Component)t.GetComponent<Collider2D>() ?? t.GetComponent<Collider>();
 			if (collider == null) continue;
 			var message = (enter ? "OnTriggerEnter" : "OnTriggerExit") + (collider is Collider2D ? "2D" : "");
-			other.SendMessage(message, collider);
-			t.gameObject.SendMessage(message, otherCollider);
+			other.SendMessage(message, collider, SendMessageOptions.DontRequireReceiver);
+			t.gameObject.SendMessage(message, otherCollider, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

@@ -94,11 +94,11 @@ public class MusicTests : Play
 	{
 		Assert.Contains("sound menumusic", Do("wait 0.1"));
 		Assert.DoesNotContain("sound", Do(ToMenu + "\nwait 0.1").Replace("sound jingle", ""));
-		Assert.Single(Engine.Objects.Where(o => o.name == "music"));
+		Assert.Single(Engine.Objects, o => o.name == "music");
 		var intro = Do("click menu play\nwait 10");
 		Assert.Contains("sound intromusic", intro);
 		Assert.DoesNotContain("sound playmusic", intro);
-		Assert.Single(Engine.Objects.Where(o => o.name == "music"));
+		Assert.Single(Engine.Objects, o => o.name == "music");
 		Assert.Contains("sound playmusic", Do("mouse 0 down\nwait 0.1\nmouse 0 up\nwait 1"));
 		Do("click player applypause\nwait 0.1");
 		Assert.Equal(0, Engine.Objects.First(o => o.name == "music").GetComponent<AudioSource>().volume);

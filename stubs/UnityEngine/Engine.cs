@@ -158,7 +158,7 @@ namespace UnityEngine
 		public static int vSyncCount;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Stationary }
 
 	public struct Touch
 	{

@@ -98,12 +98,17 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			var args = value == null ? new object[0] : new[] { value };
+			bool received = false;
 			foreach (var b in components.OfType<MonoBehaviour>().ToList())
 			{
 				var m = b.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
 					.FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length == args.Length);
-				if (m != null && !b.destroyed) b.Run(Engine.Invoke(m, b, args));
+				if (m == null || b.destroyed) continue;
+				received = true;
+				b.Run(Engine.Invoke(m, b, args));
 			}
+			if (!received && options == SendMessageOptions.RequireReceiver)
+				Console.Error.WriteLine("SendMessage " + methodName + " has no receiver!");
 		}
 	}
 
