@@ -91,7 +91,8 @@ public static class Host
 			{
 				var size = image.rectTransform.sizeDelta;
 				var c = image.color;
-				parts.Add("image " + F(size.x) + "x" + F(size.y) + (image.overrideSprite ? " sprite " + image.overrideSprite.name : "") +
+				var at = image.rectTransform.anchoredPosition;
+				parts.Add("image " + F(size.x) + "x" + F(size.y) + " at " + F(at.x) + "," + F(at.y) + (image.overrideSprite ? " sprite " + image.overrideSprite.name : "") +
 					(c.r == 1 && c.g == 1 && c.b == 1 && c.a == 1 ? "" : " color " + F(c.r) + "," + F(c.g) + "," + F(c.b) + "," + F(c.a)));
 			}
 			var renderer = go.GetComponent<Renderer>();

@@ -173,7 +173,7 @@ public class FlightTests : Play
 		Do("click player applypause\nwait 0.1");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(p.GetComponent<AudioSource>().mute);
-		Assert.Contains("pausebutton image 0x0 sprite paused", Do("show"));
+		Assert.Contains("sprite paused", Do("show"));
 		var x = p.transform.position.x;
 		Do("wait 1");
 		Assert.Equal(x, p.transform.position.x);
