@@ -25,6 +25,8 @@ public class IdleStartTests : Play
 		Assert.Subset(texts, new HashSet<string> { "Ooooops!!!", "It seems that his fuel is over", "Do not let him fall on the ground", "Good luck", "" });
 		Assert.Equal(5, texts.Count);
 		Assert.Contains("idleimage image", Do("wait 0.1\nshow"));
+		Do("click player applyspetialforce\nwait 0.05");
+		Assert.False(p.forceplus);
 		Do("mouse 0 down\nwait 0.1\nmouse 0 up");
 		Assert.True(p.firstshoot);
 		Assert.DoesNotContain("idleimage", Do("show"));

@@ -18,6 +18,7 @@ public class ScoreTests : Play
 		var screen = Do("show");
 		Assert.Contains("valuescore \"" + Int("score") + "\"", screen);
 		Assert.Contains("textforceplusnumber \"3\"", screen);
+		Assert.Contains("scorelife \"4\"", screen);
 		Assert.Contains("textscore \"Your score is:\"", screen);
 		Do("hit player terrain\nwait 4");
 		Assert.Equal(3, Int("life"));
