@@ -33,5 +33,6 @@ public abstract class Play
 
 	protected const string ToMenu = "wait 13";
 	protected const string ToGame = "wait 13\nclick menu play\nwait 1";
-	protected const string Launch = ToGame + "\nwait 9\nmouse 0 down\nwait 0.1\nmouse 0 up\nwait 1.5";
+	protected const string PlayAndLaunch = "click menu play\nwait 10\nmouse 0 down\nwait 0.1\nmouse 0 up\nwait 1.5";
+	protected const string Launch = ToMenu + "\n" + PlayAndLaunch;
 }

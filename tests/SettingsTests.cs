@@ -59,8 +59,7 @@ public class SoundTests : Play
 		Assert.True(GameObject.FindGameObjectWithTag("sound").GetComponent<sound>().mute);
 		Do("click menu shopopen\nwait 0.1");
 		Assert.DoesNotContain("sound", Do("click shop paypluslife 5\nclick menu shopclose"));
-		var played = Do("click menu play\nwait 10\nmouse 0 down\nwait 0.1\nmouse 0 up\nwait 1.5\n" +
-			"hit player zone push\nhit playerjump jump\nwait 2\nhit player couvercle\nwait 0.1\nhit player terrain\nwait 2\nhit player roulette\nhit player terrain\nwait 9\nshow");
+		var played = Do(PlayAndLaunch + "\nhit player zone push\nhit playerjump jump\nwait 2\nhit player couvercle\nwait 0.1\nhit player terrain\nwait 2\nhit player roulette\nhit player terrain\nwait 9\nshow");
 		Assert.Contains("continuegame", played);
 		Assert.DoesNotContain("sound push", played);
 		Assert.DoesNotContain("sound jump", played);
@@ -69,7 +68,7 @@ public class SoundTests : Play
 		Assert.DoesNotContain("sound lose", played);
 		Do("click gui mainmenu\nwait 0.1\nclick soundbutton onoffapply\nclick soundbutton applysoundonoff\nwait 0.1");
 		Assert.Equal("true", Pref("sound"));
-		Assert.Contains("sound push", Do("click menu play\nwait 10\nmouse 0 down\nwait 0.1\nmouse 0 up\nwait 1.5\nhit player zone push"));
+		Assert.Contains("sound push", Do(PlayAndLaunch + "\nhit player zone push"));
 	}
 }
 
@@ -83,7 +82,7 @@ public class VibrationTests : Play
 		Do(ToMenu + "\nclick vibrationbutton onoffapply\nclick vibrationbutton applyvibrationonoff\nwait 0.1");
 		Assert.Equal("vibrationoff", Find<Button>("vibrationbutton").image.overrideSprite.name);
 		Assert.Equal("false", Pref("vibration"));
-		Assert.DoesNotContain("vibrate", Do("click menu play\nwait 10\nmouse 0 down\nwait 0.1\nmouse 0 up\nwait 1.5\nhit player addspeed\nwait 0.1\nhit player terrain\nwait 1"));
+		Assert.DoesNotContain("vibrate", Do(PlayAndLaunch + "\nhit player addspeed\nwait 0.1\nhit player terrain\nwait 1"));
 	}
 }
 
