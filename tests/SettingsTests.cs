@@ -86,6 +86,22 @@ public class VibrationTests : Play
 	}
 }
 
+public class SettingsReturnTests : Play
+{
+	[Fact]
+	public void SoundAndVibrationButtonsKeepTheirStateAfterTheGame()
+	{
+		Do(ToMenu + "\nclick soundbutton onoffapply\nclick soundbutton applysoundonoff\nclick soundbutton onoffapply\nclick soundbutton applysoundonoff");
+		Do("click vibrationbutton onoffapply\nclick vibrationbutton applyvibrationonoff\nclick menu play\nwait 2\nclick gui mainmenu\nwait 1");
+		Assert.Equal("soundon", Find<Button>("soundbutton").image.overrideSprite.name);
+		Assert.Equal("vibrationoff", Find<Button>("vibrationbutton").image.overrideSprite.name);
+		Do("click soundbutton onoffapply\nclick soundbutton applysoundonoff\nclick vibrationbutton onoffapply\nclick vibrationbutton applyvibrationonoff");
+		Assert.Equal("false", Pref("sound"));
+		Assert.Equal("true", Pref("vibration"));
+		Assert.Contains("vibrate", Do(PlayAndLaunch + "\nhit player addspeed\nwait 0.1"));
+	}
+}
+
 public class MusicTests : Play
 {
 	[Fact]
