@@ -133,12 +133,10 @@ public static class Scenes
 		settings.buttonsound = ButtonWithImage("soundbutton", settings.transform);
 		var soundbutton = settings.buttonsound.gameObject.AddComponent<onoffsound>();
 		(soundbutton.spriteyes, soundbutton.spriteno) = (Sprite("soundoff"), Sprite("soundon"));
-		soundbutton.click = false;
 		settings.buttonmusic = ButtonWithImage("musicbutton", settings.transform);
 		settings.buttonvibration = ButtonWithImage("vibrationbutton", settings.transform);
 		var vibrationbutton = settings.buttonvibration.gameObject.AddComponent<onoffvibration>();
 		(vibrationbutton.spriteyes, vibrationbutton.spriteno) = (Sprite("vibrationon"), Sprite("vibrationoff"));
-		vibrationbutton.click = false;
 		var t = Obj("traduction").AddComponent<traduction>();
 		t.textang = Txt("traductionang", null, "Play");
 		t.textfr = Txt("traductionfr", null, "Jouer");

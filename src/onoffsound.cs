@@ -25,7 +25,7 @@ public class onoffsound : MonoBehaviour
         this.sound = GameObject.FindGameObjectWithTag("sound");
         if (PlayerPrefs.GetString("sound") == "false")
             click = true;
-        if (PlayerPrefs.GetString("sound") == string.Empty)
+        if (PlayerPrefs.GetString("sound") != "false")
             click = false;
     }
     

@@ -24,6 +24,8 @@ public class onoffvibration : MonoBehaviour
         this.vibration = GameObject.FindGameObjectWithTag("vibration");
         if (this.vibration.GetComponent<vibration>().vibrate)
             click = true;
+        else
+            click = false;
     }
     
     public virtual void Update()

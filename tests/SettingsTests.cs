@@ -119,7 +119,9 @@ public class MusicTests : Play
 		Assert.Equal(0, Engine.Objects.First(o => o.name == "music").GetComponent<AudioSource>().volume);
 		Do("click player applypause");
 		PlayerPrefs.SetInt("theend", 1);
-		Assert.Contains("sound endmusic", Do("wait 0.1"));
+		var end = Do("wait 0.1");
+		Assert.Contains("sound endmusic", end);
+		Assert.DoesNotContain("sound playmusic", end);
 		Assert.Contains("sound menumusic", Do("click gui mainmenu\nwait 0.1"));
 	}
 }
