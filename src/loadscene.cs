@@ -24,8 +24,11 @@ public class loadscene : MonoBehaviour
     public virtual IEnumerator LoadALevel()
     {
         @async = Application.LoadLevelAsync("scene2");
-        yield return @async;
-        bar.rectTransform.sizeDelta = new Vector2(400 * @async.progress, 30);
+        while (!@async.isDone)
+        {
+            yield return null;
+            bar.rectTransform.sizeDelta = new Vector2(400 * @async.progress, 30);
+        }
     }
     
     public virtual void applyloadlevel()

@@ -110,7 +110,9 @@ public class MainMenuTests : Play
 	public void LoadingButtonLoadsTheGameAndSetsItsBar()
 	{
 		var bar = Find<loadscene>("loading").bar;
-		Assert.Contains("scene scene2", Do("click loading applyloadlevel\nwait 0.2\nshow"));
+		Do("click loading applyloadlevel\nwait 0.02");
+		Assert.Equal(100, bar.rectTransform.sizeDelta.x);
+		Assert.Contains("scene scene2", Do("wait 0.2\nshow"));
 		Assert.Equal(400, bar.rectTransform.sizeDelta.x);
 	}
 }
