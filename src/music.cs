@@ -92,7 +92,7 @@ public class music : MonoBehaviour
                     soundintro.volume = 1;
             }
 
-            if (firstshoot)
+            if (firstshoot && PlayerPrefs.GetInt("theend") == 0)
             {
                 Destroy(soundintro);
                 p = 0;
