@@ -125,6 +125,7 @@ public class FlightTests : Play
 		Assert.True(p.forceplus);
 		Assert.Equal(4, p.forcepluswait);
 		Assert.Equal(3, Int("forceplusnumber"));
+		Assert.DoesNotContain("forceplus at", Do("wait 9\nshow"));
 	}
 
 	[Fact]

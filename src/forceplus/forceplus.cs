@@ -26,7 +26,7 @@ public class forceplus : MonoBehaviour      // le script du forceplus
 
         if (aa && forceplust <= 0)   // la variable destroy le forceplus quand il arrive à 0
             Destroy(this.gameObject);   // le détruire
-        if (aa && forceplust > 0.5f) // la variable pour commencer le friend start se détruit pour mettre en boolean forceplus.
+        if (aa && forceplust > 0) // la variable pour commencer le friend start se détruit pour mettre en boolean forceplus.
         {
             playergame.GetComponent<player>().forceplus = true; // mettre le boolean canforceplus en true
 			playergame.GetComponent<player>().forcepluswait = forcepluswait; // passer forcepluswait dans forceplus dans player
