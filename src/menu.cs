@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -68,7 +66,7 @@ public class menu : MonoBehaviour
             instructions = instructionsang;
         if (PlayerPrefs.GetInt("language") == 1)
             instructions = instructionsfr;
-        if (!RuntimeServices.EqualityOperator(async, null))
+        if (async != null)
             bar.rectTransform.sizeDelta = new Vector2(400 * async.progress, 20);
         timerview();
         lifeapply();
@@ -76,7 +74,7 @@ public class menu : MonoBehaviour
     
     public virtual IEnumerator loadlevelwait()
     {
-        if (!RuntimeServices.EqualityOperator(async, null))
+        if (async != null)
         {
             while (!async.isDone)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Boo.Lang;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
-using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
 
 [Serializable()]
 public class player : MonoBehaviour
@@ -752,16 +751,16 @@ public class player : MonoBehaviour
 		transform.forward = Vector3.Slerp(transform.forward, x * dir.normalized, speed * Time.deltaTime);
 	}
 
-	public virtual void MakeKinematic(object onOff)
+	public virtual void MakeKinematic(bool onOff)
 	{
 		GameObject[] balls = GameObject.FindGameObjectsWithTag("bodyplayer");
-		if (!RuntimeServices.EqualityOperator(balls, null))
+		if (balls != null)
 		{
 			int i = 0;
 			for (int l = balls.Length; i < l; i++)
 			{
-				balls[i].rigidbody.isKinematic = RuntimeServices.UnboxBoolean(onOff);
-				(balls[i].transform.collider).isTrigger = RuntimeServices.UnboxBoolean(onOff);
+				balls[i].rigidbody.isKinematic = onOff;
+				(balls[i].transform.collider).isTrigger = onOff;
 			}
 		}
 	}

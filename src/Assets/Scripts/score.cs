@@ -101,7 +101,7 @@ public class score : MonoBehaviour
 			PlayerPrefs.SetInt("highscore", aj);
 			PlayerPrefs.Save();
 		}
-		textlife.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("life"));
+		textlife.text = string.Empty + PlayerPrefs.GetInt("life");
 		scoreaffect();
 		life = Mathf.Clamp(life, 0, 4);
 	}
@@ -109,15 +109,15 @@ public class score : MonoBehaviour
 	public virtual void scoreaffect()
 	{
 		int fplusnumber = PlayerPrefs.GetInt("forceplusnumber");
-		textforceplusnumber.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, fplusnumber);
-		valuescore.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, aj);
+		textforceplusnumber.text = string.Empty + fplusnumber;
+		valuescore.text = string.Empty + aj;
 		if (life <= 0)
 		{
-			scoretheend.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, aj);
+			scoretheend.text = string.Empty + aj;
 		}
 		if (life > 0)
 		{
-			scorecontinue.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, aj);
+			scorecontinue.text = string.Empty + aj;
 		}
 		if (PlayerPrefs.GetInt("language") == 0)
 		{
@@ -127,6 +127,6 @@ public class score : MonoBehaviour
 		{
 			textscore.text = "Votre score est:";
 		}
-		valuehighscore.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, highscore);
+		valuehighscore.text = string.Empty + highscore;
 	}
 }
