@@ -15,7 +15,7 @@ public class jumper : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         var vol = 0.7f;
-        if (((Component) other.transform).tag == "playerjump" && !playergame.GetComponent<player>().forceplus)
+        if (other.transform.tag == "playerjump" && !playergame.GetComponent<player>().forceplus)
         {
             jump = true;
             playergame.GetComponent<player>().jump = true;

@@ -8,11 +8,11 @@ public class outofgame : MonoBehaviour
     public virtual void OnTriggerEnter(Collider other)
     {
         string tagpick;
-        tagpick = ((Component) other.transform).tag;
+        tagpick = other.transform.tag;
         if (tagpick == "addspeed" || tagpick == "couvercle" || tagpick == "jump" || tagpick == "zone push" ||
             tagpick == "roulette")
         {
-            Object.Destroy(((Component) other.transform).gameObject);
+            Object.Destroy(other.transform.gameObject);
         }
     }
 }

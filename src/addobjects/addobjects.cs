@@ -135,11 +135,10 @@ public class addobjects : MonoBehaviour     // le script qui gère le placement 
                 GameObject.Instantiate(speedplus, posaddspeed[u1], Quaternion.identity);
             if (u2 >= 0 && u2 <= 2)                                     // l'instantiate de l'objet u2 random entre 0 et 3
             {
-                GameObject o = null;
                 if (u5 == 0)
-                    o = (GameObject)GameObject.Instantiate(couvercle1, poscouvercle[u2], Quaternion.identity);
+                    GameObject.Instantiate(couvercle1, poscouvercle[u2], Quaternion.identity);
                 if (u5 == 1)
-                    o = (GameObject)GameObject.Instantiate(couvercle2, poscouvercle[u2], Quaternion.identity);
+                    GameObject.Instantiate(couvercle2, poscouvercle[u2], Quaternion.identity);
             }
             if (u3 >= 0 && u3 <= 2)                                         // l'instantiate de l'objet u3 random entre 0 et 3
                 GameObject.Instantiate(pusher, pospusher[u3], Quaternion.identity);

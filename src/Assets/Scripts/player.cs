@@ -647,7 +647,7 @@ public class player : MonoBehaviour
 			aille.parent.gameObject.transform.localPosition = posjetpack;
 			aille.parent.gameObject.transform.localEulerAngles = rotjetpack;
 			aille.parent.gameObject.transform.collider.isTrigger = true;
-			(aille.parent.gameObject.rigidbody).isKinematic = true;
+			aille.parent.gameObject.rigidbody.isKinematic = true;
 			if (firstshoot)
 			{
 				rigidbody.useGravity = true;
@@ -691,7 +691,7 @@ public class player : MonoBehaviour
 				board.renderer.enabled = false;
 				animation.Stop();
 				aille.parent.gameObject.transform.collider.isTrigger = false;
-				(aille.parent.gameObject.rigidbody).isKinematic = false;
+				aille.parent.gameObject.rigidbody.isKinematic = false;
 			}
 			if (roulette)
 			{
@@ -760,7 +760,7 @@ public class player : MonoBehaviour
 			for (int l = balls.Length; i < l; i++)
 			{
 				balls[i].rigidbody.isKinematic = onOff;
-				(balls[i].transform.collider).isTrigger = onOff;
+				balls[i].transform.collider.isTrigger = onOff;
 			}
 		}
 	}
