@@ -116,8 +116,8 @@ public class intro : MonoBehaviour
     
     public virtual void lifeapply()
     {
-        var howsec = default(int);
-        var howmin = default(int);
+        int howsec;
+        int howmin;
         PlayerPrefs.SetInt("diffwait", 0);
         int diff;
         if (System.DateTime.Now.Year > year || System.DateTime.Now.Month > mounth || System.DateTime.Now.Day > day || System.DateTime.Now.Hour > hour)

@@ -6,10 +6,6 @@ using Object = UnityEngine.Object;
 public class lifetimer : MonoBehaviour
 {
 
-    public lifetimer()
-    {
-    }
-
     public virtual void Start()
     {
     }

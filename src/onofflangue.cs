@@ -9,10 +9,6 @@ public class onofflangue : MonoBehaviour
     public Image thislangue;
     public Image otherlangue;
     public bool click;
-
-    public onofflangue()
-    {
-    }
     
     public virtual void Start()
     {

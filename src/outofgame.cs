@@ -7,8 +7,7 @@ public class outofgame : MonoBehaviour
 {
     public virtual void OnTriggerEnter(Collider other)
     {
-        string tagpick;
-        tagpick = other.transform.tag;
+        string tagpick = other.transform.tag;
         if (tagpick == "addspeed" || tagpick == "couvercle" || tagpick == "jump" || tagpick == "zone push" ||
             tagpick == "roulette")
         {

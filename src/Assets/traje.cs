@@ -19,8 +19,8 @@ public class traje : MonoBehaviour
 	public virtual void Start ()
 	{
 		playergame = GameObject.FindGameObjectWithTag("player");
-		Vector2 startpos;
-		startpos = imgtra.rectTransform.anchoredPosition; startpos.x = PlayerPrefs.GetFloat("traj");
+		Vector2 startpos = imgtra.rectTransform.anchoredPosition;
+		startpos.x = PlayerPrefs.GetFloat("traj");
 		imgtra.rectTransform.anchoredPosition = startpos;
 		replay = false;
 	}
@@ -69,25 +69,21 @@ public class traje : MonoBehaviour
 		i = PlayerPrefs.GetInt("trajindice");
 		if (i <= 0)
 		{
-			Vector2 titresize;
-			titresize = imgtitre.rectTransform.sizeDelta; titresize.x = 0;
+			Vector2 titresize = imgtitre.rectTransform.sizeDelta;
+			titresize.x = 0;
 			imgtitre.rectTransform.sizeDelta = titresize;
 		}
 		if (i == 17)
 		{
 			PlayerPrefs.SetInt("theend",1);
 		}
+		for (int j = 0; j < 17; ++j)
 		{
-			int index = 0;
-			for (; index < 17; ++index)
+			if (j == (i - 1))
 			{
-				int j = index;
-				if (j == (i - 1))
-				{
-					Vector2 titresizej;
-					titresizej = imgtitre.rectTransform.sizeDelta; titresizej.x = pos[j];
-					imgtitre.rectTransform.sizeDelta = titresizej;
-				}
+				Vector2 titresizej = imgtitre.rectTransform.sizeDelta;
+				titresizej.x = pos[j];
+				imgtitre.rectTransform.sizeDelta = titresizej;
 			}
 		}
 	}

@@ -81,8 +81,7 @@ public class addobjects : MonoBehaviour     // le script qui gère le placement 
         x = 20 + ii * 45;
 
         // assignation de chaque objet de chaque tableau
-        float r;
-        r = UnityEngine.Random.Range(0, 4);
+        float r = UnityEngine.Random.Range(0, 4);
         if (objectsaddspeed != null)
             for (int i = 0; i < 3; i++)
                 posaddspeed[i] = new Vector3(objectsaddspeed[i].transform.position.x, objectsaddspeed[i].transform.position.y, 47.3f);
@@ -101,23 +100,17 @@ public class addobjects : MonoBehaviour     // le script qui gère le placement 
                 posjumper[i] = new Vector3(objectsjumper[i].transform.position.x, 2.63f, 47.3f);
 
         // la randomisation des objets
-        int u1;
-        u1 = UnityEngine.Random.Range(0, 3);
+        int u1 = UnityEngine.Random.Range(0, 3);
 
-        int u2;
-        u2 = UnityEngine.Random.Range(0, 3);
+        int u2 = UnityEngine.Random.Range(0, 3);
 
-        float randomjump;
-        randomjump = UnityEngine.Random.Range(0, 2);
+        float randomjump = UnityEngine.Random.Range(0, 2);
 
-        int u3;
-        u3 = UnityEngine.Random.Range(0, 3);
+        int u3 = UnityEngine.Random.Range(0, 3);
 
-        int u4;
-        u4 = UnityEngine.Random.Range(0, 2);
+        int u4 = UnityEngine.Random.Range(0, 2);
 
-        int u5;
-        u5 = UnityEngine.Random.Range(0, 2);
+        int u5 = UnityEngine.Random.Range(0, 2);
 
         // l'instantiate des objets
         if (firstshoot && !playerdead && Time.time >= time1)               // je le mets dans firstshoot&&!dead car je veux pas que ça 
@@ -157,21 +150,13 @@ public class addobjects : MonoBehaviour     // le script qui gère le placement 
 
     public void posy(float a, float b, float c, float d)        // l'assignation du parent de chaque boîte en fonction de la hauteur du player
     {
-        float s;
-        s = a;                                         // le parent des objets droit
-        parentaddspeed.transform.position = new Vector3(parentaddspeed.transform.position.x, s, parentaddspeed.transform.position.z);
+        parentaddspeed.transform.position = new Vector3(parentaddspeed.transform.position.x, a, parentaddspeed.transform.position.z);    // le parent des objets droit
 
-        float m;
-        m = b;                                         // le parent des objets bas
-        parentcouvercle.transform.position = new Vector3(parentcouvercle.transform.position.x, m, parentcouvercle.transform.position.z);
+        parentcouvercle.transform.position = new Vector3(parentcouvercle.transform.position.x, b, parentcouvercle.transform.position.z);    // le parent des objets bas
 
-        float n;
-        n = c;                                         // le parent des objets gauche
-        parentpusher.transform.position = new Vector3(parentpusher.transform.position.x, n, parentpusher.transform.position.z);
+        parentpusher.transform.position = new Vector3(parentpusher.transform.position.x, c, parentpusher.transform.position.z);    // le parent des objets gauche
 
-        float o;
-        o = d;                                         // le parent des objets haut
-        parentroulette.transform.position = new Vector3(parentroulette.transform.position.x, o, parentroulette.transform.position.z);
+        parentroulette.transform.position = new Vector3(parentroulette.transform.position.x, d, parentroulette.transform.position.z);    // le parent des objets haut
 
     }
 }

@@ -28,8 +28,6 @@ public class couvercle : MonoBehaviour      // le script du couvercle
 	
 	public virtual void Update ()
 	{
-        Vector3 dir = -transform.right;     // declare un vecteur 3
-
         forceplus = playergame.GetComponent<player>().forceplus;    // le boolean du forceplus du fichier player.cs
         touchterrain = playergame.GetComponent<player>().touchterrain; // le boolean du touchterrain du fichier player.cs
 		soundmanager = GameObject.FindGameObjectWithTag("sound");	// assigner le gameobject

@@ -20,8 +20,6 @@ public class forceplus : MonoBehaviour      // le script du forceplus
 
     public virtual void LateUpdate()
     {
-        Vector3 dir = -transform.right;     // le vecteur z tout le temps en avance
-
         canforceplus = playergame.GetComponent<player>().forceplus; // assigner le boolean du forceplus du player
 
         if (aa && forceplust <= 0)   // la variable destroy le forceplus quand il arrive à 0

@@ -577,8 +577,7 @@ public class player : MonoBehaviour
 
 	public virtual void backgroundterrain()
 	{
-		Vector2 offset = default(Vector2);
-		offset = new Vector2((speedf / 1500), 0);
+		Vector2 offset = new Vector2(speedf / 1500, 0);
 		if (superdead && speed <= 0)
 		{
 			offset = Vector2.zero;
@@ -589,7 +588,7 @@ public class player : MonoBehaviour
 		}
 		float x = cam.position.x;
 		Vector3 pos = terrain.position;
-		var x2 = x; pos.x = x2;
+		pos.x = x;
 		terrain.position = pos;
 		nuagebackground1.renderer.material.mainTextureOffset = nuagebackground1.renderer.material.mainTextureOffset + offset;
 		nuagebackground2.renderer.material.mainTextureOffset = nuagebackground2.renderer.material.mainTextureOffset + offset;
@@ -599,25 +598,21 @@ public class player : MonoBehaviour
 	{
 		float x = transform.localEulerAngles.x;
 		x = Mathf.Clamp(x, 0, 320);
-		int y = 0;
 		Vector3 eulery = transform.localEulerAngles;
-		eulery.y = y;
+		eulery.y = 0;
 		transform.localEulerAngles = eulery;
-		int z = 0;
 		Vector3 eulerz = transform.localEulerAngles;
-		eulerz.z = z;
+		eulerz.z = 0;
 		transform.localEulerAngles = eulerz;
 		float xposinit = 0.8299953f;
 		Vector3 localpos = transform.localPosition;
 		localpos.x = xposinit;
 		transform.localPosition = localpos;
-		int yl = 90;
 		Vector3 luncherrot = luncher.eulerAngles;
-		luncherrot.y = yl;
+		luncherrot.y = 90;
 		luncher.eulerAngles = luncherrot;
-		int zl = 0;
 		Vector3 luncherrotz = luncher.eulerAngles;
-		luncherrotz.z = zl;
+		luncherrotz.z = 0;
 		luncher.eulerAngles = luncherrotz;
 		if (x >= 80 && x <= 90)
 		{
