@@ -38,9 +38,9 @@ public class shop : MonoBehaviour
 		ilifetext.text = (string.Empty + ilife);
 		iforceplustext.text = (string.Empty + iforceplus);
 		imultipliertext.text = (string.Empty + (imultiplier-1));
-		ilife = System.Convert.ToInt32(Mathf.Clamp(ilife,0f,(1f / 0f)));
-		iforceplus = System.Convert.ToInt32(Mathf.Clamp(iforceplus,0f,(1f / 0f)));
-		imultiplier = System.Convert.ToInt32(Mathf.Clamp(imultiplier,0f,(1f / 0f)));
+		ilife = System.Convert.ToInt32(Mathf.Clamp(ilife,0f,Mathf.Infinity));
+		iforceplus = System.Convert.ToInt32(Mathf.Clamp(iforceplus,0f,Mathf.Infinity));
+		imultiplier = System.Convert.ToInt32(Mathf.Clamp(imultiplier,0f,Mathf.Infinity));
 	}
 	
 	public virtual void paypluslife (int price)
