@@ -4,7 +4,7 @@ using UnityEngine;
 public class forceplus : MonoBehaviour      // le script du forceplus
 {
 	private bool canforceplus; // variabale forceplus
-    public bool aa; // variabale b
+    public bool pickedup; // variabale b
     private float forceplust = 86.6f; // variabale temps forceplus 86.6f
     private GameObject playergame; // le gameobject du player
     private Transform luncher; // le gameobject du lanceur
@@ -22,9 +22,9 @@ public class forceplus : MonoBehaviour      // le script du forceplus
     {
         canforceplus = playergame.GetComponent<player>().forceplus; // assigner le boolean du forceplus du player
 
-        if (aa && forceplust <= 0)   // la variable destroy le forceplus quand il arrive à 0
+        if (pickedup && forceplust <= 0)   // la variable destroy le forceplus quand il arrive à 0
             Destroy(this.gameObject);   // le détruire
-        if (aa && forceplust > 0) // la variable pour commencer le friend start se détruit pour mettre en boolean forceplus.
+        if (pickedup && forceplust > 0) // la variable pour commencer le friend start se détruit pour mettre en boolean forceplus.
         {
             playergame.GetComponent<player>().forceplus = true; // mettre le boolean canforceplus en true
 			playergame.GetComponent<player>().forcepluswait = forcepluswait; // passer forcepluswait dans forceplus dans player
@@ -37,7 +37,7 @@ public class forceplus : MonoBehaviour      // le script du forceplus
 		if ( other.transform.tag == "playerjump" && n == 0 && canforceplus == false) // si on colle le bonus et que c'est pas en mode forceplus
 		{
 			forceplust = 86.6f; // passer 86.6f au temps forceplus
-            aa = true; // la variable de friend start, togerther in forceplus boolean container
+            pickedup = true; // la variable de friend start, togerther in forceplus boolean container
             n = 1; // n variable pour destroy le forceplus
         }
 
