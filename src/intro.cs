@@ -48,7 +48,7 @@ public class intro : MonoBehaviour
     
     public virtual void Update()
     {
-        if (!(Time.time < wait + 0.6f))
+        if (Time.time >= wait + 0.6f)
         {
             if (n == 0)
             {
@@ -62,32 +62,32 @@ public class intro : MonoBehaviour
             }
         }
 
-        if (!(Time.time < wait + 1))
+        if (Time.time >= wait + 1)
         {
             anim1.SetBool("active", true);
         }
 
-        if (!(Time.time < wait + 2))
+        if (Time.time >= wait + 2)
         {
             anim2.SetBool("active", true);
         }
 
-        if (!(Time.time < wait + 3))
+        if (Time.time >= wait + 3)
         {
             anim3.SetBool("active", true);
         }
 
-        if (!(Time.time < wait + 4))
+        if (Time.time >= wait + 4)
         {
             anim4.SetBool("active", true);
         }
 
-        if (!(Time.time < wait + 5.3f))
+        if (Time.time >= wait + 5.3f)
         {
             anim5.SetBool("active", true);
         }
 
-        if (!(Time.time < wait + 6.2f))
+        if (Time.time >= wait + 6.2f)
         {
             anim1.SetBool("end", true);
             anim2.SetBool("end", true);
@@ -95,7 +95,7 @@ public class intro : MonoBehaviour
             anim4.SetBool("end", true);
         }
 
-        if (!(Time.time < wait + 11))
+        if (Time.time >= wait + 11)
         {
             Application.LoadLevel("mainmenu");
         }
@@ -136,7 +136,7 @@ public class intro : MonoBehaviour
             PlayerPrefs.SetInt("howmin", howmin);
         }
 
-        if (PlayerPrefs.GetFloat("idletext") == 0 || !(PlayerPrefs.GetFloat("idletext") <= 1))
+        if (PlayerPrefs.GetFloat("idletext") == 0 || PlayerPrefs.GetFloat("idletext") > 1)
         {
             PlayerPrefs.SetInt("life", 4);
         }

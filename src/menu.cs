@@ -205,7 +205,7 @@ public class menu : MonoBehaviour
             counter = howsec;
         }
 
-        if (!(Time.time < 2))
+        if (Time.time >= 2)
             p = 0;
     }
     
@@ -213,13 +213,13 @@ public class menu : MonoBehaviour
     {
         if (Time.time >= 1 || Application.loadedLevel == 2)
             PlayerPrefs.SetInt("diffwait", 1);
-        if (!(counter < 0))
+        if (counter >= 0)
         {
             if (Application.loadedLevel == 1)
                 counter -= 0.5f * Time.deltaTime;
         }
 
-        if (!(counter < 0))
+        if (counter >= 0)
         {
             howsec = (int) counter;
             PlayerPrefs.SetInt("howsec", howsec);
@@ -227,7 +227,7 @@ public class menu : MonoBehaviour
 
         PlayerPrefs.SetInt("howsecf", howsec);
         PlayerPrefs.SetInt("howminf", howmin);
-        if (!(counter >= 0 || howmin < 0))
+        if (counter < 0 && howmin >= 0)
         {
             howmin--;
             PlayerPrefs.SetInt("howmin", howmin);
@@ -236,7 +236,7 @@ public class menu : MonoBehaviour
 
         if (howmin != -1)
         {
-            if (!(counter <= 0))
+            if (counter > 0)
                 n = 0;
         }
 

@@ -38,7 +38,7 @@ public class touchcontroller : MonoBehaviour
 		{
 			shoot = false;
 		}
-		if (((Input.touchCount > 0) && !firstshoot) && (canbegin && !(cam.GetComponent<cam>().offset.x > 8f)))
+		if (((Input.touchCount > 0) && !firstshoot) && (canbegin && cam.GetComponent<cam>().offset.x <= 8f))
 		{
 			firstshoot = true;
 			shoot = true;
@@ -58,13 +58,13 @@ public class touchcontroller : MonoBehaviour
 		if (yes)
 		{
 			cancharge = false;
-			if (!(charge <= 0f))
+			if (charge > 0f)
 			{
 				charge -= (45f / timewait) * Time.deltaTime;
 			}
 			yest = Time.time;
 		}
-		if (!(charge > 0f))
+		if (charge <= 0f)
 		{
 			yes = false;
 		}

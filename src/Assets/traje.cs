@@ -37,12 +37,12 @@ public class traje : MonoBehaviour
 			firstshoot = playergame.GetComponent<webcontroller>().firstshoot;
 		}
 		speed = playergame.GetComponent<player>().speedf;
-		if (!(PlayerPrefs.GetFloat("idletext") <= 1))
+		if (PlayerPrefs.GetFloat("idletext") > 1)
 		{
 			imgtra.gameObject.transform.parent.gameObject.GetComponent<Image>().enabled = false;
 			imgtitre.enabled = false;
 		}
-		if (!(PlayerPrefs.GetFloat("idletext") > 1) && !(PlayerPrefs.GetFloat("idletext") <= 0))
+		if (PlayerPrefs.GetFloat("idletext") <= 1 && PlayerPrefs.GetFloat("idletext") > 0)
 		{
 			imgtra.gameObject.transform.parent.gameObject.GetComponent<Image>().enabled = true;
 			imgtitre.enabled = true;
@@ -51,7 +51,7 @@ public class traje : MonoBehaviour
 		{
 			PlayerPrefs.SetFloat("traj",1600f);
 		}
-		if ((!replay && firstshoot) && !(speed <= 0f))
+		if ((!replay && firstshoot) && speed > 0f)
 		{
 			if (imgtra.rectTransform.anchoredPosition.x > -64f && PlayerPrefs.GetInt("theend") == 0)
 			{

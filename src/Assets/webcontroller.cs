@@ -38,13 +38,13 @@ public class webcontroller : MonoBehaviour
 		{
 			shoot = false;
 		}
-		if ((Input.GetMouseButtonDown(0) && !firstshoot) && (canbegin && !(cam.GetComponent<cam>().offset.x > 8f)))
+		if ((Input.GetMouseButtonDown(0) && !firstshoot) && (canbegin && cam.GetComponent<cam>().offset.x <= 8f))
 		{
 			firstshoot = true;
 			shoot = true;
 		}
 		charge = Mathf.Clamp(charge,0f,90f);
-		if ((((Input.GetMouseButton(1) && !(charge <= 0f)) && (!forceplus && candosecondforce)) && !anim.IsPlaying("roulette")))
+		if ((((Input.GetMouseButton(1) && charge > 0f) && (!forceplus && candosecondforce)) && !anim.IsPlaying("roulette")))
 		{
 			yes = true;
 			charge -= (45f / timewait) * Time.deltaTime;
@@ -53,7 +53,7 @@ public class webcontroller : MonoBehaviour
 		{
 			yes = false;
 		}
-		if (!(charge > 0f))
+		if (charge <= 0f)
 		{
 			yes = false;
 		}

@@ -30,7 +30,7 @@ public class websecondforcechargingbar : MonoBehaviour
 	
 	public virtual void secondforcechargement ()
 	{
-		if (playergame.GetComponent<webcontroller>().cancharge && !(charge >= 90f))
+		if (playergame.GetComponent<webcontroller>().cancharge && charge < 90f)
 		{
 			chargesecondforce.rectTransform.sizeDelta = chargesecondforce.rectTransform.sizeDelta + new Vector2(4 * Time.deltaTime,0f);
 			charge += 4 * Time.deltaTime;
@@ -38,12 +38,12 @@ public class websecondforcechargingbar : MonoBehaviour
 		if (!playergame.GetComponent<webcontroller>().cancharge && Input.GetMouseButton(1))
 		{
 			timewait = playergame.GetComponent<webcontroller>().timewait;
-			if (!(charge <= 0f))
+			if (charge > 0f)
 			{
 				chargesecondforce.rectTransform.sizeDelta = chargesecondforce.rectTransform.sizeDelta - new Vector2((45f / timewait) * Time.deltaTime,0);
 				charge -= (45f / timewait) * Time.deltaTime;
 			}
-			if (!(charge > 0f))
+			if (charge <= 0f)
 			{
 				chargesecondforce.rectTransform.sizeDelta = new Vector2(0f,20f);
 			}
